@@ -60,7 +60,7 @@ namespace WebcamHolmes
         public clsDBManaging()
         {
             //-- Set compact database file
-            GlobalVars.strPrgPath = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().GetName().CodeBase);
+            GlobalVars.strPrgPath = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetCallingAssembly().GetName().CodeBase).LocalPath);
             // GetDirectoryName returns no trailing separator, so _strFileName has to start with a
             // backslash.
             _strDatabaseFile = GlobalVars.strPrgPath + _strFileName;

@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace SyriNex.Misc
 {
@@ -7,6 +8,7 @@ namespace SyriNex.Misc
     /// <summary>
     /// Class used to return information about a newly started process
     /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
     public class ProcessInfo
     {
         /// <summary>
