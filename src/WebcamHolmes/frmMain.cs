@@ -32,6 +32,7 @@ namespace WebcamHolmes {
 		private System.Windows.Forms.MenuItem menuItemWebcamShare;
 		private System.Windows.Forms.MenuItem menuItemWebcamEdit;
 		private System.Windows.Forms.MenuItem menuItemFullscreen;
+		private System.Windows.Forms.MenuItem menuItemPanel;
 		private System.Windows.Forms.ComboBox cboxCategories;
 		private System.Windows.Forms.Label lblCategories;
 		private System.Windows.Forms.ListBox lboxWebcams;
@@ -88,6 +89,7 @@ namespace WebcamHolmes {
 			this.menuItemExit = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcam = new System.Windows.Forms.MenuItem();
 			this.menuItemFullscreen = new System.Windows.Forms.MenuItem();
+			this.menuItemPanel = new System.Windows.Forms.MenuItem();
 			this.menuItem1 = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcamAdd = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcamEdit = new System.Windows.Forms.MenuItem();
@@ -177,6 +179,7 @@ namespace WebcamHolmes {
 			// menuItemWebcam
 			// 
 			this.menuItemWebcam.MenuItems.Add(this.menuItemFullscreen);
+			this.menuItemWebcam.MenuItems.Add(this.menuItemPanel);
 			this.menuItemWebcam.MenuItems.Add(this.menuItem1);
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamAdd);
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamEdit);
@@ -195,6 +198,11 @@ namespace WebcamHolmes {
 			// 
 			this.menuItemFullscreen.Text = "Fullscreen";
 			this.menuItemFullscreen.Click += new System.EventHandler(this.menuItemFullscreen_Click);
+			// 
+			// menuItemPanel
+			// 
+			this.menuItemPanel.Text = "Panel";
+			this.menuItemPanel.Click += new System.EventHandler(this.menuItemPanel_Click);
 			// 
 			// menuItem1
 			// 
@@ -661,6 +669,7 @@ namespace WebcamHolmes {
 			menuItemWebcamShare.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamShare");
 			menuItemWebcamEdit.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamEdit");
 			menuItemFullscreen.Text = GlobalVars.objMultilanguage.strGetText("menuItemFullscreen");
+			menuItemPanel.Text = GlobalVars.objMultilanguage.strGetText("menuItemPanel");
 			menuItemCategory.Text = GlobalVars.objMultilanguage.strGetText("menuItemCategory");
 			menuItemCategoryAdd.Text = GlobalVars.objMultilanguage.strGetText("menuItemCategoryAdd");
 			menuItemCategoryEdit.Text = GlobalVars.objMultilanguage.strGetText("menuItemCategoryEdit");
@@ -928,6 +937,29 @@ namespace WebcamHolmes {
 			if (!booCheckWebcamSelected()) return;
 			frmFullscreen frm = (frmFullscreen)FormStorage.getForm(GlobalVars.frmFullscreen);
 			frm.assignWebcam(GlobalVars.objDb.getWebcam(lboxWebcams.SelectedValue.ToString()));
+			frm.Show();
+		}//end sub
+
+
+		/// <summary>
+		/// Shows up to intMaxWebcams webcams of the selected group in the panel, laid out by their
+		/// count.
+		/// </summary>
+		private void menuItemPanel_Click(object sender, System.EventArgs e) {
+			if (!booCheckCategorySelected()) return;
+			if (!booCheckWebcamSelected()) return;
+			GlobalVars.objWebcamPanel = new clsWebcamPanel();
+			foreach (DataRowView objRow in (DataView)lboxWebcams.DataSource) {
+				if (GlobalVars.objWebcamPanel.arrWebcams.Count == GlobalVars.intMaxWebcams) break;
+				GlobalVars.objWebcamPanel.arrWebcams.Add(GlobalVars.objDb.getWebcam(objRow["intID"].ToString()));
+			}
+			switch (GlobalVars.objWebcamPanel.arrWebcams.Count) {
+				case 1: GlobalVars.objWebcamPanel.enuLayout = enuLayouts.Layout1x1; break;
+				case 2: GlobalVars.objWebcamPanel.enuLayout = enuLayouts.Layout1x2; break;
+				default: GlobalVars.objWebcamPanel.enuLayout = enuLayouts.Layout2x2; break;
+			}
+			frmPanel frm = (frmPanel)FormStorage.getForm(GlobalVars.frmPanel);
+			frm.arrangeWebcams();
 			frm.Show();
 		}//end sub
 

@@ -141,6 +141,7 @@ namespace WebcamHolmes
 			// menuItemCam2Fullscreen
 			// 
 			this.menuItemCam2Fullscreen.Text = "Fullscreen";
+			this.menuItemCam2Fullscreen.Click += new System.EventHandler(this.menuItemCam2Fullscreen_Click);
 			// 
 			// menuItemCam3
 			// 
@@ -177,6 +178,7 @@ namespace WebcamHolmes
 			// menuItemCam3Fullscreen
 			// 
 			this.menuItemCam3Fullscreen.Text = "Fullscreen";
+			this.menuItemCam3Fullscreen.Click += new System.EventHandler(this.menuItemCam3Fullscreen_Click);
 			// 
 			// menuItemCam4
 			// 
@@ -213,6 +215,7 @@ namespace WebcamHolmes
 			// menuItemCam4Fullscreen
 			// 
 			this.menuItemCam4Fullscreen.Text = "Fullscreen";
+			this.menuItemCam4Fullscreen.Click += new System.EventHandler(this.menuItemCam4Fullscreen_Click);
 			// 
 			// menuItem25
 			// 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
+using SyriNex.Interface;
 
 namespace WebcamHolmes
 {
@@ -353,12 +354,36 @@ namespace WebcamHolmes
 		}
 
 
-		private void menuItemCam1Fullscreen_Click(object sender, System.EventArgs e)
+		/// <summary>
+		/// Shows camera intIndex in frmFullscreen. The panel's refresh waits until it is closed.
+		/// </summary>
+		private void fullscreenWebcam(int intIndex)
 		{
 			timWebcam.Enabled = false;
-			
-			
+			frmFullscreen frm = (frmFullscreen)FormStorage.getForm(GlobalVars.frmFullscreen);
+			frm.assignWebcam(((clsWebcamEye)_arrWebcamEyes[intIndex-1])._objWebcamData);
+			frm.ShowDialog();
 			timWebcam.Enabled = true;
+		}
+
+		private void menuItemCam1Fullscreen_Click(object sender, System.EventArgs e)
+		{
+			fullscreenWebcam(1);
+		}
+
+		private void menuItemCam2Fullscreen_Click(object sender, System.EventArgs e)
+		{
+			fullscreenWebcam(2);
+		}
+
+		private void menuItemCam3Fullscreen_Click(object sender, System.EventArgs e)
+		{
+			fullscreenWebcam(3);
+		}
+
+		private void menuItemCam4Fullscreen_Click(object sender, System.EventArgs e)
+		{
+			fullscreenWebcam(4);
 		}
 		
 	}

@@ -129,7 +129,7 @@ namespace SyriNex.Network
 
         public String strSendPostFile(String strUrl, String strFileName)
         {
-            return String.Empty;
+            return strSendPostRequest(strUrl, File.ReadAllText(strFileName));
         }
 
         /// <summary>
