@@ -234,6 +234,7 @@ namespace System.Data.SqlServerCe
 			ParameterName = strName;
 			SqlDbType = enuType;
 			SourceVersion = DataRowVersion.Current;
+			Direction = ParameterDirection.Input;
 		}
 
 		public SqlDbType SqlDbType { get; set; }
@@ -551,20 +552,6 @@ namespace System.Data.SqlServerCe
 	 */
 	public class SqlCeDataAdapter : DbDataAdapter
 	{
-		/** As in SQL CE, an inserted row gives its values whatever SourceVersion says.
-		 */
-		protected override void OnRowUpdating(RowUpdatingEventArgs objArgs)
-		{
-			if (StatementType.Insert == objArgs.StatementType)
-			{
-				foreach (SqlCeParameter objParameter in ((SqlCeCommand)objArgs.Command).Parameters)
-				{
-					objParameter.Value = objArgs.Row[objParameter.SourceColumn];
-				}
-			}
-			base.OnRowUpdating(objArgs);
-		}
-
 		public new SqlCeCommand SelectCommand
 		{
 			get { return (SqlCeCommand)base.SelectCommand; }

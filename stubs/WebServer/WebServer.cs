@@ -82,7 +82,7 @@ namespace WebServer
 					String strAnswer;
 					if (objRequest.Url.AbsolutePath.EndsWith("/receivewebcam.php"))
 					{
-						strAnswer = strReceiveWebcam(objRequest.ContentType, Encoding.ASCII.GetString(objBody.ToArray()));
+						strAnswer = strReceiveWebcam(objRequest.ContentType, Encoding.UTF8.GetString(objBody.ToArray()));
 					}
 					else if (objRequest.Url.AbsolutePath.EndsWith("/getlatestversion.php"))
 					{
@@ -153,7 +153,8 @@ namespace WebServer
 				}
 				if (strPart.Substring(0, intBodyStart).Contains("name=\"webcamfile\""))
 				{
-					strXml = strValue;
+					//-- The file as XmlSerializer writes it, after its byte order mark
+					strXml = strValue.TrimStart('\uFEFF');
 				}
 				else if (strPart.Substring(0, intBodyStart).Contains("name=\"unique\""))
 				{
