@@ -129,14 +129,14 @@ namespace WebcamHolmes.Tests
 			Assert.NotSame(objStopped, arrBoxes[1].Image);
 
 			Form frmFullscreen = (Form)FormStorage.getForm(GlobalVars.frmFullscreen);
-			PictureBox pboxFullscreen = (PictureBox)field(frmFullscreen, "pboxWebcam");
-			String strShown = null;
-			answer(() => click(frm, "menuItemCam3Fullscreen_Click"), frmFullscreen, () => {
-				strShown = ((clsWebcamEye)field(frmFullscreen, "_objWebcamEye"))._objWebcamData.strName;
-				click(frmFullscreen, "pboxClose_Click");
-			});
-			Assert.Equal("Panel cam3", strShown);
-			Assert.True(((Timer)field(frm, "timWebcam")).Enabled);
+			click(frm, "menuItemCam3Fullscreen_Click");
+			Assert.True(frmFullscreen.Visible);
+			Assert.Equal("Panel cam3", ((clsWebcamEye)field(frmFullscreen, "_objWebcamEye"))._objWebcamData.strName);
+			click(frmFullscreen, "pboxClose_Click");
+			Assert.False(frmFullscreen.Visible);
+			Image objBefore = arrBoxes[4].Image;
+			pump(5000, () => arrBoxes[4].Image != objBefore);
+			Assert.NotSame(objBefore, arrBoxes[4].Image);
 			click(frm, "menuItemClose_Click");
 			Assert.False(frm.Visible);
 			objMain.Dispose();

@@ -355,15 +355,13 @@ namespace WebcamHolmes
 
 
 		/// <summary>
-		/// Shows camera intIndex in frmFullscreen. The panel's refresh waits until it is closed.
+		/// Shows camera intIndex in frmFullscreen, as the main window's Fullscreen does.
 		/// </summary>
 		private void fullscreenWebcam(int intIndex)
 		{
-			timWebcam.Enabled = false;
 			frmFullscreen frm = (frmFullscreen)FormStorage.getForm(GlobalVars.frmFullscreen);
 			frm.assignWebcam(((clsWebcamEye)_arrWebcamEyes[intIndex-1])._objWebcamData);
-			frm.ShowDialog();
-			timWebcam.Enabled = true;
+			frm.Show();
 		}
 
 		private void menuItemCam1Fullscreen_Click(object sender, System.EventArgs e)
