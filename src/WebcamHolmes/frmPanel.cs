@@ -355,7 +355,8 @@ namespace WebcamHolmes
 
 
 		/// <summary>
-		/// Shows camera intIndex in frmFullscreen, as the main window's Fullscreen does.
+		/// Shows camera intIndex in frmFullscreen, as the main window's Fullscreen does. Not
+		/// ShowDialog: under Mono a modal form ended by Hide leaves the other forms disabled.
 		/// </summary>
 		private void fullscreenWebcam(int intIndex)
 		{
