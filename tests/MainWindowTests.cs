@@ -47,17 +47,22 @@ namespace WebcamHolmes.Tests
 			cbox.SelectedIndex = cbox.FindStringExact("Lakes");
 			int intLakes = (int)cbox.SelectedValue;
 
-			answer(() => click(objMain, "menuItemCategoryEdit_Click"), panelInputbox, () => { textPanelText.Text = "Lakes and seas"; click(objMain, "btnPanelOk_Click"); });
+			answer(() => click(objMain, "menuItemCategoryEdit_Click"), panelInputbox, () => { textPanelText.Text = "Alpine lakes"; click(objMain, "btnPanelOk_Click"); });
 			pump(100);
+			// The renamed group moves to its place in name order, stays selected, and every entry selects its own group.
+			Assert.Equal(0, cbox.FindStringExact("Alpine lakes"));
+			Assert.Equal(0, cbox.SelectedIndex);
 			Assert.Equal(intLakes, (int)cbox.SelectedValue);
 			Assert.Equal(-1, cbox.FindStringExact("Lakes"));
-			Assert.NotEqual(-1, cbox.FindStringExact("Lakes and seas"));
+			cbox.SelectedIndex = cbox.FindStringExact("Beautiful places");
+			Assert.Contains("Pikes Peak Cam", listedWebcams(objMain));
+			cbox.SelectedIndex = 0;
 
 			Assert.Equal(new List<String> { text("Message06") }, answer(() => click(objMain, "menuItemCategoryDelete_Click"), strAnswer: "No"));
 			Assert.Equal(intGroups + 1, cbox.Items.Count);
 			answer(() => click(objMain, "menuItemCategoryDelete_Click"));
 			Assert.Equal(intGroups, cbox.Items.Count);
-			Assert.Equal(-1, cbox.FindStringExact("Lakes and seas"));
+			Assert.Equal(-1, cbox.FindStringExact("Alpine lakes"));
 			objMain.Dispose();
 		}
 

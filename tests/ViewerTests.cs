@@ -139,6 +139,20 @@ namespace WebcamHolmes.Tests
 			Assert.NotSame(objBefore, arrBoxes[4].Image);
 			click(frm, "menuItemClose_Click");
 			Assert.False(frm.Visible);
+
+			// Three webcams after four: camera 4 offers nothing and keeps no picture of the earlier panel.
+			selectGroup(objMain, newGroupWithWebcams("Panel of three", 3));
+			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
+			click(objMain, "menuItemPanel_Click");
+			Assert.False(((MenuItem)field(frm, "menuItemCam4")).Enabled);
+			objBefore = arrBoxes[3].Image;
+			pump(5000, () => arrBoxes[3].Image != objBefore);
+			Assert.NotSame(objBefore, arrBoxes[3].Image);
+			Assert.Null(arrBoxes[4].Image);
+			click(frm, "menuItemCam3Fullscreen_Click");
+			Assert.Equal("Panel of three cam3", ((clsWebcamEye)field(frmFullscreen, "_objWebcamEye"))._objWebcamData.strName);
+			click(frmFullscreen, "pboxClose_Click");
+			click(frm, "menuItemClose_Click");
 			objMain.Dispose();
 		}
 

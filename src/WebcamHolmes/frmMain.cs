@@ -862,7 +862,15 @@ namespace WebcamHolmes {
 			if (_booInputBoxOk == true) {
 				// Passing the existing ID makes putCategory update that group rather than insert a
 				// new one, unlike the one-argument constructor used in menuItemCategoryAdd_Click.
-				GlobalVars.objDb.putCategory(new clsCategory((int)cboxCategories.SelectedValue, textPanelText.Text));
+				int intCategoryID = (int)cboxCategories.SelectedValue;
+				GlobalVars.objDb.putCategory(new clsCategory(intCategoryID, textPanelText.Text));
+				// The list keeps its old order after a rename: it is bound again to follow the
+				// sorted view, and the renamed group is selected again.
+				_booIsUpdating = true;
+				cboxCategories.DataSource = null;
+				GlobalVars.objDb.bindCategories(cboxCategories);
+				_booIsUpdating = false;
+				cboxCategories.SelectedValue = intCategoryID;
 			}
 			hideInputBox();
 		}//end function

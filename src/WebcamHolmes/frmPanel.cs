@@ -176,6 +176,8 @@ namespace WebcamHolmes
   
 			// arrange the webcams
 			
+			// The eyes of an earlier panel stop, so none of their frames lands on this one.
+			stopWebcams();
 			_arrWebcamEyes.Clear();
 			// Camera i is stored at _arrWebcamEyes[i-1] and uses picture box i and menu i.
 			// playWebcam and pauseWebcam depend on this ordering.
@@ -210,6 +212,12 @@ namespace WebcamHolmes
 				playWebcam(intIndex);
 
 				intIndex++;
+			}
+			// Three webcams leave camera 4 of the 2x2 layout empty: no commands, no picture.
+			if (intIndex == 4)
+			{
+				menuItemCam4.Enabled = false;
+				pboxWebcam4.Image = null;
 			}
 			
 			// The timer starts only after the list is rebuilt, so a tick never walks a partial
