@@ -52,10 +52,14 @@ namespace WebcamHolmes.Tests
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + intProxyPort);
 		}
 
+		private static frmMain objLastMain;
+
+		/** Dispose leaves a main window's update timer running: the earlier window's stops, so its checks do not reach a later test. */
 		public static frmMain startMain()
 		{
 			useProxy(intPort);
-			frmMain objMain = new frmMain();
+			if (objLastMain != null) ((System.Windows.Forms.Timer)field(objLastMain, "timCheckUpdate")).Enabled = false;
+			frmMain objMain = objLastMain = new frmMain();
 			objMain.Show();
 			pump(100);
 			return objMain;
