@@ -152,6 +152,14 @@ namespace WebcamHolmes.Tests
 			pump(50);
 		}
 
+		/** Opens the panel on a group, as Webcam > Panel does with its first webcam selected. */
+		public static void openPanel(frmMain objMain, int intCategoryID)
+		{
+			selectGroup(objMain, intCategoryID);
+			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
+			click(objMain, "menuItemPanel_Click");
+		}
+
 		/** The names the webcam list shows. */
 		public static List<String> listedWebcams(frmMain objMain)
 		{

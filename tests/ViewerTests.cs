@@ -103,10 +103,7 @@ namespace WebcamHolmes.Tests
 		public void Panel_OpensTheGroupsWebcams_CamerasStopStartAndGoFullscreen()
 		{
 			frmMain objMain = startMain();
-			int intGroup = newGroupWithWebcams("Panel", 5);
-			selectGroup(objMain, intGroup);
-			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
-			click(objMain, "menuItemPanel_Click");
+			openPanel(objMain, newGroupWithWebcams("Panel", 5));
 			Form frm = (Form)FormStorage.getForm(GlobalVars.frmPanel);
 			Assert.True(frm.Visible);
 			Assert.Equal(enuLayouts.Layout2x2, GlobalVars.objWebcamPanel.enuLayout);
@@ -141,9 +138,9 @@ namespace WebcamHolmes.Tests
 			Assert.False(frm.Visible);
 
 			// Three webcams after four: camera 4 offers nothing and keeps no picture of the earlier panel.
-			selectGroup(objMain, newGroupWithWebcams("Panel of three", 3));
-			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
-			click(objMain, "menuItemPanel_Click");
+			openPanel(objMain, newGroupWithWebcams("Panel of three", 3));
+			Assert.Equal(enuLayouts.Layout2x2, GlobalVars.objWebcamPanel.enuLayout);
+			Assert.Equal(3, GlobalVars.objWebcamPanel.arrWebcams.Count);
 			Assert.False(((MenuItem)field(frm, "menuItemCam4")).Enabled);
 			objBefore = arrBoxes[3].Image;
 			pump(5000, () => arrBoxes[3].Image != objBefore);
@@ -161,28 +158,18 @@ namespace WebcamHolmes.Tests
 		{
 			frmMain objMain = startMain();
 			Form frm = (Form)FormStorage.getForm(GlobalVars.frmPanel);
-			selectGroup(objMain, newGroupWithWebcams("One", 1));
-			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
-			click(objMain, "menuItemPanel_Click");
+			openPanel(objMain, newGroupWithWebcams("One", 1));
 			Assert.Equal(enuLayouts.Layout1x1, GlobalVars.objWebcamPanel.enuLayout);
 			Assert.Equal(new Size(frm.Width - 10, frm.Height - 10), ((PictureBox)field(frm, "pboxWebcam1")).Size);
 			Assert.False(((PictureBox)field(frm, "pboxWebcam2")).Visible);
 			Assert.False(((MenuItem)field(frm, "menuItemCam2")).Enabled);
 
-			selectGroup(objMain, newGroupWithWebcams("Two", 2));
-			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
-			click(objMain, "menuItemPanel_Click");
+			openPanel(objMain, newGroupWithWebcams("Two", 2));
 			Assert.Equal(enuLayouts.Layout1x2, GlobalVars.objWebcamPanel.enuLayout);
 			int intHeight = (frm.Height - 15) / 2;
 			Assert.Equal(new Point(5, intHeight + 10), ((PictureBox)field(frm, "pboxWebcam2")).Location);
 			Assert.True(((PictureBox)field(frm, "pboxWebcam2")).Visible);
 			Assert.False(((PictureBox)field(frm, "pboxWebcam3")).Visible);
-
-			selectGroup(objMain, newGroupWithWebcams("Three", 3));
-			((ListBox)field(objMain, "lboxWebcams")).SelectedIndex = 0;
-			click(objMain, "menuItemPanel_Click");
-			Assert.Equal(enuLayouts.Layout2x2, GlobalVars.objWebcamPanel.enuLayout);
-			Assert.Equal(3, GlobalVars.objWebcamPanel.arrWebcams.Count);
 			click(frm, "menuItemClose_Click");
 			objMain.Dispose();
 		}
