@@ -114,6 +114,10 @@ namespace WebcamHolmes.Tests
 			Assert.Equal("http://cams.example/genova2.jpg", objWebcam.strUrl);
 			Assert.Equal(15, objWebcam.intRefresh);
 			Assert.Equal(new List<String> { "Genova old port" }, listedWebcams(objMain));
+			// An empty refresh keeps the webcam as it was.
+			GlobalVars.objWebcam = objWebcam;
+			fill("Genova new port", "http://cams.example/genova3.jpg", "", "menuItemOk_Click");
+			Assert.Equal("Genova old port", GlobalVars.objWebcam.strName);
 
 			Assert.Equal(new List<String> { text("Message07") }, answer(() => click(objMain, "pboxWebcamDelete_Click")));
 			Assert.Empty(listedWebcams(objMain));
@@ -169,6 +173,29 @@ namespace WebcamHolmes.Tests
 			clsWebcamData objStored = GlobalVars.objDb.getWebcam(intNewID.ToString());
 			Assert.Equal(new[] { "Etna", "http://cams.example/etna.jpg", "45" }, new[] { objStored.strName, objStored.strUrl, objStored.intRefresh.ToString() });
 			Assert.Equal(intFrom, GlobalVars.objDb.getWebcam(objWebcam.intID.ToString()).intCategoryID);
+
+			// Webcam > Import of a file that is no exported webcam tells so and adds nothing.
+			File.WriteAllText(strFile, "<notawebcam/>");
+			selectGroup(objMain, objImported.intCategoryID);
+			System.Windows.Forms.Timer timOpen = new System.Windows.Forms.Timer();
+			timOpen.Interval = 100;
+			timOpen.Tick += delegate {
+				foreach (Form frm in Application.OpenForms) {
+					if (frm.GetType().Name != "DialogForm" || !frm.Visible) continue;
+					foreach (Control ctl in frm.Controls) {
+						if (ctl is ComboBox && ((ComboBox)ctl).DropDownStyle == ComboBoxStyle.DropDown) ctl.Text = strFile;
+						if (ctl is Button && ctl.Text == "Open") timOpen.Tag = ctl;
+					}
+					timOpen.Stop();
+					((Button)timOpen.Tag).PerformClick();
+					break;
+				}
+			};
+			timOpen.Start();
+			List<String> lstMessages = answer(() => click(objMain, "menuIteWebcamImport_Click"));
+			timOpen.Dispose();
+			Assert.StartsWith(text("Message22"), Assert.Single(lstMessages));
+			Assert.Equal(new List<String> { "Etna" }, listedWebcams(objMain));
 			objMain.Dispose();
 		}
 

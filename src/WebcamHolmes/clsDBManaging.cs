@@ -368,9 +368,9 @@ namespace WebcamHolmes
                 // The update uses the same prefix match, so every key starting with strKeyName
                 // gets the new value.
                 objCommand.Parameters.Add(new SqlCeParameter("strKeyName", SqlDbType.NVarChar)).Value = strKeyName + "%";
-                // The update runs through ExecuteReader, and the returned reader is never read or
-                // closed.
+                // The update runs through ExecuteReader; the returned reader is closed at once.
                 objSqlDataReader = objCommand.ExecuteReader();
+                objSqlDataReader.Close();
             }
             else
             {
@@ -669,7 +669,8 @@ namespace WebcamHolmes
             else
             {
                 // When no row is found, the default object from the ("", "", 0) constructor is
-                // returned, and the reader is left open.
+                // returned, and the reader is closed first.
+                objSqlDataReader.Close();
                 return objWebcamData;
             }
 

@@ -55,14 +55,19 @@ namespace WebcamHolmes
             XmlSerializer objSerializer = new XmlSerializer(typeof(clsWebcamData));
 
             // If the file does not exist or the XML does not match clsWebcamData, the exception
-            // reaches the caller.
+            // reaches the caller, and the file is closed first.
             XmlReader objReader = XmlReader.Create(strFileName);
 
-            //-- DeSerialize 
-            objWebcam = (clsWebcamData)objSerializer.Deserialize(objReader);
-
-            //-- Close stream
-            objReader.Close();
+            try
+            {
+                //-- DeSerialize 
+                objWebcam = (clsWebcamData)objSerializer.Deserialize(objReader);
+            }
+            finally
+            {
+                //-- Close stream
+                objReader.Close();
+            }
 
             //-- Return value
             return objWebcam;

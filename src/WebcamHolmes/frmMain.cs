@@ -777,7 +777,8 @@ namespace WebcamHolmes {
 			// the right and bottom edges visible; for the 223x91 panel the rectangle runs from 0,0
 			// to 222,90.
 			base.OnPaint(e);
-			e.Graphics.DrawRectangle(new Pen(System.Drawing.SystemColors.WindowFrame, 1), 0, 0, panelInputbox.Width - 1, panelInputbox.Height - 1);
+			using (Pen objPen = new Pen(System.Drawing.SystemColors.WindowFrame, 1))
+				e.Graphics.DrawRectangle(objPen, 0, 0, panelInputbox.Width - 1, panelInputbox.Height - 1);
 		}//end sub
 
 
@@ -927,12 +928,12 @@ namespace WebcamHolmes {
 			if (!booCheckCategorySelected()) return;
 			if (!booCheckWebcamSelected()) return;
 
+			if (DialogResult.Yes != MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message07"), "Webcam Holmes", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)) {
+				return;
+			}
 			//be sure that we aren't deleting something in clipboard
 			if (-1 != GlobalVars.intWebcamClipboard && GlobalVars.intWebcamClipboard == (int)lboxWebcams.SelectedValue) {
 				GlobalVars.intWebcamClipboard=-1;
-			}
-			if (DialogResult.Yes != MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message07"), "Webcam Holmes", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)) {
-				return;
 			}
 
 			//delete
@@ -1077,7 +1078,14 @@ namespace WebcamHolmes {
 			}
 			strXmlFile = dlg.FileName;
 			
-			clsWebcamData objWebcam = GlobalVars.objXml.loadWebcamFromXmlFile(strXmlFile);
+			clsWebcamData objWebcam;
+			try {
+				objWebcam = GlobalVars.objXml.loadWebcamFromXmlFile(strXmlFile);
+			} catch (InvalidOperationException ex) {
+				// A file that is not an exported webcam is refused with the reader's answer.
+				MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message22") + "\n" + ex.Message, "Webcam Holmes");
+				return;
+			}
 			// An imported webcam always goes into the selected group, whatever group is recorded
 			// in the file.
 			objWebcam.intCategoryID = (int)cboxCategories.SelectedValue;

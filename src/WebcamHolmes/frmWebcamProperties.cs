@@ -86,11 +86,17 @@ namespace WebcamHolmes
 		//Event for Ok, Save and Close
 		private void menuItemOk_Click(object sender, System.EventArgs e)
 		{
+			// The refresh value is in seconds. Empty, non-numeric or out-of-range text keeps the
+			// dialog open and the webcam as it was.
+			int intRefresh;
+			if (!int.TryParse(textRefresh.Text, out intRefresh))
+			{
+				textRefresh.Focus();
+				return;
+			}
 			GlobalVars.objWebcam.strName = textName.Text;
 			GlobalVars.objWebcam.strUrl = textUrl.Text;
-			// The refresh value is in seconds. int.Parse throws on empty, non-numeric or
-			// out-of-range text. Name and URL are already stored by then.
-			GlobalVars.objWebcam.intRefresh = int.Parse(textRefresh.Text);
+			GlobalVars.objWebcam.intRefresh = intRefresh;
 						
 			// this tells the calling form that the user pressed
 			// OK in the dialog
