@@ -1,6 +1,7 @@
 /*
  * Stand-in for CoreDll.dll, the Windows CE system library, with the calls SyriNex makes:
- * CreateProcess starts a program found on PATH, SystemIdleTimerReset only logs the reset.
+ * CreateProcess starts a program found on PATH, CloseHandle accepts its handles (the stand-in
+ * holds none), SystemIdleTimerReset only logs the reset.
  * Built by src/SyriNex/SyriNex.csproj with gcc; Mono finds it through SyriNex.dll.config.
  */
 #include <errno.h>
@@ -37,6 +38,11 @@ int CreateProcess(const char *imageName, const char *cmdLine, void *lpProcessAtt
 		pi->ProcessId = (int)pid;
 		pi->ThreadId = (int)pid;
 	}
+	return 1;
+}
+
+int CloseHandle(void *hObject)
+{
 	return 1;
 }
 

@@ -22,6 +22,12 @@ namespace SyriNex.Misc
         /// </summary>
         [DllImport("CoreDll.dll")]
         internal static extern int GetLastError();
+
+        /// <summary>
+        /// Closes a handle that CreateProcess returned. A return of 0 means failure.
+        /// </summary>
+        [DllImport("CoreDll.dll")]
+        internal static extern int CloseHandle(IntPtr hObject);
     }
     #endregion
 }

@@ -57,6 +57,10 @@ namespace SyriNex.Misc
             if (retVal == 0)
                 return false;
 
+            // The handles of the new process and its main thread are not used here.
+            NativeMethods.CloseHandle(pi.hThread);
+            NativeMethods.CloseHandle(pi.hProcess);
+
             // Any nonzero return value counts as success.
             return true;
         }
