@@ -184,10 +184,9 @@ namespace WebcamHolmes.Tests
 					if (frm.GetType().Name != "DialogForm" || !frm.Visible) continue;
 					foreach (Control ctl in frm.Controls) {
 						if (ctl is ComboBox && ((ComboBox)ctl).DropDownStyle == ComboBoxStyle.DropDown) ctl.Text = strFile;
-						if (ctl is Button && ctl.Text == "Open") timOpen.Tag = ctl;
 					}
 					timOpen.Stop();
-					((Button)timOpen.Tag).PerformClick();
+					frm.AcceptButton.PerformClick();
 					break;
 				}
 			};

@@ -1085,7 +1085,7 @@ namespace WebcamHolmes {
 				// A file that is not an exported webcam is refused with the reader's answer.
 				MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message22") + "\n" + ex.Message, "Webcam Holmes");
 				return;
-			}
+			}//end try/catch
 			// An imported webcam always goes into the selected group, whatever group is recorded
 			// in the file.
 			objWebcam.intCategoryID = (int)cboxCategories.SelectedValue;
