@@ -191,7 +191,7 @@ namespace WebcamHolmes.Tests
 				}
 			};
 			timOpen.Start();
-			List<String> lstMessages = answer(() => click(objMain, "menuIteWebcamImport_Click"));
+			List<String> lstMessages = answer(() => click(objMain, "menuItemWebcamImport_Click"));
 			timOpen.Dispose();
 			Assert.StartsWith(text("Message22"), Assert.Single(lstMessages));
 			Assert.Equal(new List<String> { "Etna" }, listedWebcams(objMain));

@@ -284,9 +284,9 @@ namespace WebcamHolmes {
         /// <summary>
         ///   Looks up a localized string similar to Import category from file.
         /// </summary>
-        internal static string menuIteWebcamImport {
+        internal static string menuItemWebcamImport {
             get {
-                return ResourceManager.GetString("menuIteWebcamImport", resourceCulture);
+                return ResourceManager.GetString("menuItemWebcamImport", resourceCulture);
             }
         }
         

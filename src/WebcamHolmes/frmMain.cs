@@ -27,7 +27,7 @@ namespace WebcamHolmes {
 		private System.Windows.Forms.MenuItem menuItemWebcamCut;
 		private System.Windows.Forms.MenuItem menuItemWebcamPaste;
 		private System.Windows.Forms.MenuItem menuItem8;
-		private System.Windows.Forms.MenuItem menuIteWebcamImport;
+		private System.Windows.Forms.MenuItem menuItemWebcamImport;
 		private System.Windows.Forms.MenuItem menuItemWebcamExport;
 		private System.Windows.Forms.MenuItem menuItemWebcamShare;
 		private System.Windows.Forms.MenuItem menuItemWebcamEdit;
@@ -99,7 +99,7 @@ namespace WebcamHolmes {
 			this.menuItemWebcamCut = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcamPaste = new System.Windows.Forms.MenuItem();
 			this.menuItem8 = new System.Windows.Forms.MenuItem();
-			this.menuIteWebcamImport = new System.Windows.Forms.MenuItem();
+			this.menuItemWebcamImport = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcamExport = new System.Windows.Forms.MenuItem();
 			this.menuItemWebcamShare = new System.Windows.Forms.MenuItem();
 			this.menuItemCategory = new System.Windows.Forms.MenuItem();
@@ -189,7 +189,7 @@ namespace WebcamHolmes {
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamCut);
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamPaste);
 			this.menuItemWebcam.MenuItems.Add(this.menuItem8);
-			this.menuItemWebcam.MenuItems.Add(this.menuIteWebcamImport);
+			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamImport);
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamExport);
 			this.menuItemWebcam.MenuItems.Add(this.menuItemWebcamShare);
 			this.menuItemWebcam.Text = "Webcam";
@@ -246,10 +246,10 @@ namespace WebcamHolmes {
 			// 
 			this.menuItem8.Text = "-";
 			// 
-			// menuIteWebcamImport
+			// menuItemWebcamImport
 			// 
-			this.menuIteWebcamImport.Text = "Import...";
-			this.menuIteWebcamImport.Click += new System.EventHandler(this.menuIteWebcamImport_Click);
+			this.menuItemWebcamImport.Text = "Import...";
+			this.menuItemWebcamImport.Click += new System.EventHandler(this.menuItemWebcamImport_Click);
 			// 
 			// menuItemWebcamExport
 			// 
@@ -664,7 +664,7 @@ namespace WebcamHolmes {
 			menuItemWebcamCopy.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamCopy");
 			menuItemWebcamCut.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamCut");
 			menuItemWebcamPaste.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamPaste");
-			menuIteWebcamImport.Text = GlobalVars.objMultilanguage.strGetText("menuIteWebcamImport");
+			menuItemWebcamImport.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamImport");
 			menuItemWebcamExport.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamExport");
 			menuItemWebcamShare.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamShare");
 			menuItemWebcamEdit.Text = GlobalVars.objMultilanguage.strGetText("menuItemWebcamEdit");
@@ -1064,7 +1064,7 @@ namespace WebcamHolmes {
 		/// <summary>
 		/// Import a webcam from XML file
 		/// </summary>
-		private void menuIteWebcamImport_Click(object sender, System.EventArgs e) {
+		private void menuItemWebcamImport_Click(object sender, System.EventArgs e) {
 			if (!booCheckCategorySelected()) return;
 			string strXmlFile;
 			
