@@ -643,7 +643,7 @@ namespace WebcamHolmes
             objCommand.CommandText = "SELECT * FROM TWebcams WHERE intID = ?";
             // The key is passed as a string to an Int parameter. Text that is not numeric fails
             // when the command runs.
-            objCommand.Parameters.Add(new SqlCeParameter("intID", SqlDbType.Int)).Value = strWebcamIndex.ToString();
+            objCommand.Parameters.Add(new SqlCeParameter("intID", SqlDbType.Int)).Value = strWebcamIndex;
             SqlCeDataReader objSqlDataReader = objCommand.ExecuteReader();
 
             //-- Aux object

@@ -337,7 +337,6 @@ namespace WebcamHolmes
 
             //check if image is larger than screen
             Int32 intTemp;
-            Rectangle pp = Screen.PrimaryScreen.Bounds;
 
             intTemp = (Screen.PrimaryScreen.Bounds.Width - pboxWebcam.Width) / 2;
             // Centers only along axes where the image is smaller than the screen. Otherwise the
@@ -367,7 +366,6 @@ namespace WebcamHolmes
 
             //check if image is larger than screen
             Int32 intTemp;
-            Rectangle pp = Screen.PrimaryScreen.Bounds;
 
             intTemp = (Screen.PrimaryScreen.Bounds.Width - pboxWebcam.Width) / 2;
             if (intTemp > 0)
@@ -395,8 +393,8 @@ namespace WebcamHolmes
                 // rotation.
                 pboxWebcam.Top = 0;
                 pboxWebcam.Left = 0;
-                pboxWebcam.Width = (Int32)this.Width;
-                pboxWebcam.Height = (Int32)this.Height;
+                pboxWebcam.Width = this.Width;
+                pboxWebcam.Height = this.Height;
 
                 if (_objWebcamEye != null)
                 {

@@ -92,8 +92,6 @@ namespace SyriNex.Network
             }
             catch (WebException why)
             {
-                String prova = why.Status.ToString();
-
                 //carico la risposta
                 HttpWebResponse response = (HttpWebResponse)why.Response;
                 //se la risposta esiste la mostro
