@@ -36,7 +36,7 @@ namespace WebcamHolmes
         /// </summary>
         private SqlCeEngine _objCeEngine;
         /// <summary>
-        /// A single connection is opened in booInitializeDB and shared by every adapter and
+        /// A single connection is opened in initializeDB and shared by every adapter and
         /// command. It stays open until disposeDB.
         /// </summary>
         private SqlCeConnection _objCeConn;
@@ -66,7 +66,7 @@ namespace WebcamHolmes
             _strDatabaseFile = GlobalVars.strPrgPath + _strFileName;
 
             //-- Initialize database
-            booInitializeDB();
+            initializeDB();
 
             //-- Initialize Categories Data adapter
             _objDataAdapterCategories = new SqlCeDataAdapter();
@@ -189,7 +189,7 @@ namespace WebcamHolmes
          * Initialize Webcams database.
          * Initialize database connection.
          */
-        private void booInitializeDB()
+        private void initializeDB()
         {
             //-- Create data base enginge
             _objCeEngine = new SqlCeEngine("Data Source = " + _strDatabaseFile);

@@ -284,16 +284,16 @@ namespace WebcamHolmes
             }
 
             String strFileName;
-            SaveFileDialog openFileDialog1 = new SaveFileDialog();
+            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
             // Only BMP is offered, but a typed .png, .jpg or .gif extension is honored below.
-            openFileDialog1.Filter = "BMP Format|*.bmp";
+            saveFileDialog1.Filter = "BMP Format|*.bmp";
             // The default name is webcam name, "-", then a 14-digit timestamp, so snapshots sort
             // by time.
-            openFileDialog1.FileName = _objWebcamEye._objWebcamData.strName + "-" + DateTime.Now.ToString("yyyyMMddHHmmss");
+            saveFileDialog1.FileName = _objWebcamEye._objWebcamData.strName + "-" + DateTime.Now.ToString("yyyyMMddHHmmss");
 
-            if (DialogResult.OK == openFileDialog1.ShowDialog())
+            if (DialogResult.OK == saveFileDialog1.ShowDialog())
             {
-                strFileName = openFileDialog1.FileName;
+                strFileName = saveFileDialog1.FileName;
                 // ToUpper makes ".jpg" and ".JPG" match. Other extensions, ".jpeg" included, save
                 // as BMP under that name.
                 switch (Path.GetExtension(strFileName).ToUpper())

@@ -1000,17 +1000,17 @@ namespace WebcamHolmes {
 			if (!booCheckCategorySelected()) return;
 			
 			//get the webcam and set its category and modify if necessary
-			clsWebcamData obj = GlobalVars.objDb.getWebcam(GlobalVars.intWebcamClipboard.ToString());
+			clsWebcamData objWebcam = GlobalVars.objDb.getWebcam(GlobalVars.intWebcamClipboard.ToString());
 			if (GlobalVars.booWebcamClipboardCopy) {
 				//copy the webcam
-				clsWebcamData objCopy = obj.Clone();
+				clsWebcamData objCopy = objWebcam.Clone();
 				objCopy.intCategoryID = (int)cboxCategories.SelectedValue;
 				GlobalVars.objDb.putWebcam(objCopy);
 				MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message09"), "Webcam Holmes", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 			} else {
 				//move the webcam, just change the cat id
-				obj.intCategoryID = (int) cboxCategories.SelectedValue;
-				GlobalVars.objDb.putWebcam(obj);
+				objWebcam.intCategoryID = (int) cboxCategories.SelectedValue;
+				GlobalVars.objDb.putWebcam(objWebcam);
 				MessageBox.Show(GlobalVars.objMultilanguage.strGetText("Message10"), "Webcam Holmes", MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
 			}
 			
@@ -1018,10 +1018,10 @@ namespace WebcamHolmes {
 
 
 		private void menuItemAbout_Click(object sender, System.EventArgs e) {
-			frmAbout obj = new frmAbout();
+			frmAbout frm = new frmAbout();
 			// The About form is modal and is disposed as soon as it closes.
-			obj.ShowDialog();
-			obj.Dispose();
+			frm.ShowDialog();
+			frm.Dispose();
 		}//end sub
 
 

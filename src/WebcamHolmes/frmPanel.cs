@@ -68,7 +68,7 @@ namespace WebcamHolmes
 			int intWidth;
 			int intHeight;
 			int intIndex;
-			clsWebcamEye _webcamEye = null;
+			clsWebcamEye objWebcamEye = null;
 			
 			// arrange the components according to the layout
 			switch ( GlobalVars.objWebcamPanel.enuLayout )
@@ -182,33 +182,33 @@ namespace WebcamHolmes
 			// Camera i is stored at _arrWebcamEyes[i-1] and uses picture box i and menu i.
 			// playWebcam and pauseWebcam depend on this ordering.
 			intIndex = 1;
-			_webcamEye = null;
-			foreach (clsWebcamData _webcamData in GlobalVars.objWebcamPanel.arrWebcams)
+			objWebcamEye = null;
+			foreach (clsWebcamData objWebcamData in GlobalVars.objWebcamPanel.arrWebcams)
 			{
 				switch (intIndex)
 				{
 					case 1:
-						_webcamEye = new clsWebcamEye(_webcamData, pboxWebcam1, this);
-						menuItemCam1Name.Text = _webcamData.strName;
+						objWebcamEye = new clsWebcamEye(objWebcamData, pboxWebcam1, this);
+						menuItemCam1Name.Text = objWebcamData.strName;
 						break;
 					case 2:
-						_webcamEye = new clsWebcamEye(_webcamData, pboxWebcam2, this);
-						menuItemCam2Name.Text = _webcamData.strName;
+						objWebcamEye = new clsWebcamEye(objWebcamData, pboxWebcam2, this);
+						menuItemCam2Name.Text = objWebcamData.strName;
 						break;
 					case 3:
-						_webcamEye = new clsWebcamEye(_webcamData, pboxWebcam3, this);
-						menuItemCam3Name.Text = _webcamData.strName;
+						objWebcamEye = new clsWebcamEye(objWebcamData, pboxWebcam3, this);
+						menuItemCam3Name.Text = objWebcamData.strName;
 						break;
 					case 4:
-						_webcamEye = new clsWebcamEye(_webcamData, pboxWebcam4, this);
-						menuItemCam4Name.Text = _webcamData.strName;
+						objWebcamEye = new clsWebcamEye(objWebcamData, pboxWebcam4, this);
+						menuItemCam4Name.Text = objWebcamData.strName;
 						break;
 				}
 
 				// The eye must be added before playWebcam runs, because playWebcam reads
 				// _arrWebcamEyes[intIndex-1]. Reversing the order throws
 				// ArgumentOutOfRangeException.
-				_arrWebcamEyes.Add(_webcamEye);
+				_arrWebcamEyes.Add(objWebcamEye);
 				playWebcam(intIndex);
 
 				intIndex++;
@@ -235,11 +235,11 @@ namespace WebcamHolmes
 			intTime++;
 			textBox1.Text = intTime.ToString();
 			
-			foreach (clsWebcamEye _webcamEye in _arrWebcamEyes)
+			foreach (clsWebcamEye objWebcamEye in _arrWebcamEyes)
 			{
 				// Eyes whose Enabled is false are skipped, so stopped cameras get no refresh call.
-				if (_webcamEye.Enabled)
-					_webcamEye.timeToRefresh();
+				if (objWebcamEye.Enabled)
+					objWebcamEye.timeToRefresh();
 			}
 		}
 		
@@ -250,8 +250,8 @@ namespace WebcamHolmes
 		 private void stopWebcams()
 		 {
 			// stop all webcams
-			foreach (clsWebcamEye _webcamEye in _arrWebcamEyes)
-				_webcamEye.stopLoading();
+			foreach (clsWebcamEye objWebcamEye in _arrWebcamEyes)
+				objWebcamEye.stopLoading();
 		 }
 		 
 		 /// <summary>

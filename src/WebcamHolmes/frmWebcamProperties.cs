@@ -64,12 +64,12 @@ namespace WebcamHolmes
 			textRefresh.Text = GlobalVars.objWebcam.intRefresh.ToString();
 			
 			// This blocks until a menu handler sets DialogResult and hides the dialog.
-			DialogResult _dlgResult = ShowDialog();
+			DialogResult dlgResult = ShowDialog();
 			
 			// return the control to the calling form
 			objFormCaller.Activate();
 			
-			return _dlgResult;
+			return dlgResult;
 		}
 		
 		//Event for cancel, close
